@@ -1,0 +1,300 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+
+namespace Project09
+{
+	public partial class Form1 : Form
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		//MENU ITEMS
+		private System.Windows.Forms.MainMenu menuBar;
+		private System.Windows.Forms.MenuItem fileMenu;
+		private System.Windows.Forms.MenuItem helpMenu;
+		private System.Windows.Forms.MenuItem aboutItem;
+		private System.Windows.Forms.MenuItem printItem;
+		private System.Windows.Forms.MenuItem cellSizeItem;
+		private System.Windows.Forms.MenuItem exitItem;
+
+		//FORM ITEMS
+		private System.Windows.Forms.Form aboutBox;
+		private System.Windows.Forms.Form cellSize;
+		private System.Windows.Forms.TextBox txtcellSizeInput;
+		private System.Windows.Forms.Button btnIncreaseRow;
+		private System.Windows.Forms.Button btnDecreaseRow;
+		private System.Windows.Forms.Label lblrowInput;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Timer timer1;
+		private System.Windows.Forms.GroupBox groupBoxMazeOptions;
+		private System.Windows.Forms.Button btnBuild;
+		private System.Windows.Forms.CheckBox checkBoxTimed;
+		private System.Windows.Forms.TrackBar trackBarBuild;
+		private System.Windows.Forms.ProgressBar progressBar1;
+
+		//MAZE PROPERTIES
+		const short MAX = 45;
+		static short sizeOfcell = 20, deltaOfcell = 20, rowInput = 21, colInput = 21, totalCells;
+		static short currentRow = 0, currentCol = 0, visistedCells = 1, neighboringCellsIntact = 0;
+		static string[,] mazeArrayInfo = new string[MAX, MAX];
+		static string neighborCellState;
+		//VARIABLES
+		static short index;
+		static short oldCellImage;
+		static string tempStr;
+		static Random rnd;
+		static bool selectedIntactNeighbor = false;
+		static System.Collections.Stack rowStack = new System.Collections.Stack();
+		static System.Collections.Stack colStack = new System.Collections.Stack();
+
+		/// <summary>
+		/// Form1 class constructor.
+		/// </summary>
+		public Form1()
+		{
+			//
+			// Required for Windows Form Designer support.
+			//
+			InitializeComponent();
+			this.SetStyle(ControlStyles.DoubleBuffer, true);
+			this.SetStyle(ControlStyles.UserPaint, true);
+			this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		///////////////////////
+		// FORM SETUP 
+		///////////////////////
+
+		//FORM LOAD EVENT
+		private void Form1_Load(object sender, System.EventArgs e)
+		{
+			Setup_Menu();
+			displayGridSize();
+			initMazeInfo();
+		}
+
+		private void Form1_Paint(object sender, PaintEventArgs e)
+		{
+			drawGrid(e);
+			drawMaze(sizeOfcell, e);
+		}
+
+
+		/////////////////////
+		// FORM BUTTON FUNCTIONS
+		/////////////////////
+
+		//INCREASE THE GRID BUTTON CLICK
+		private void btnIncreaseRow_Click(object sender, System.EventArgs e)
+        {
+			upSizeGrid();
+		}
+
+		//DECREASE THE GRID BUTTON CLICK
+		private void btnDecreaseRow_Click(object sender, System.EventArgs e)
+        {
+			downSizeGrid();
+		}
+
+		//BUILD THE MAZE BUTTON CLICK
+		private void btnBuild_Click(object sender, System.EventArgs e)
+		{	
+			//CHECK TO SEE IF THE TIMED MAZE BUILDER IS BEING USED.
+			bool isTimedMazeChecked = true;
+
+			if(checkBoxTimed.Checked == isTimedMazeChecked && btnBuild.Enabled == isTimedMazeChecked) //IS TIMED MAZE IS CHECKED DO THIS...
+            {
+				//RESET PENDING VARIABLES AND VALUES
+				initMazeInfo();
+					  
+				//START THE TIMER
+				timer1.Enabled = true;
+
+				//RESET PROGRESS BAR 
+				progressBar1.Value = progressBar1.Minimum;
+				progressBar1.Visible = true;
+				progressBar1.Maximum = (colInput * rowInput) * 2; //TOTAL STEPS WHICH IS (ROW * COL) * 2
+
+				//REFRESH FORM
+				Invalidate();
+			}
+            else //IF TIMED MAZE IS NOT CHECKED DO THIS...
+            {
+				//STOP THE TIMER (SHOULD THERE BE ONE RUNNING)
+				timer1.Enabled = false;
+
+				//TURN OFF THE PROGRESSBAR
+				progressBar1.Visible = false;
+
+				//REQUIRED VARIABLES
+				initMazeInfo();
+
+				//MAZE BUILDER
+				buildMaze();
+
+				//REFRESH FORM
+				Invalidate();
+
+			}		
+		}
+
+		//TIMER METHOD FOR TIMED MAZE BUILD
+		private void timer1_Tick(object sender, EventArgs e)
+        {
+			timer1.Interval = trackBarBuild.Value;
+			buildMazeTimed();
+			
+			progressBar1.PerformStep();
+			//TURN OFF THE PROGRESSBAR WHEN THE BUILD IS COMPLETE
+			if (progressBar1.Value == progressBar1.Maximum)
+            {
+				progressBar1.Value = progressBar1.Minimum;
+				progressBar1.Enabled = false;
+				progressBar1.Visible = false;
+            }
+			
+		}
+
+		//PRINT-PREVIEW & PRINT FUNCTIONS
+		private void pdoc_PrintPage(object sender, PrintPageEventArgs e)
+		{
+			printResult(sizeOfcell,e);
+		}
+
+		/////////////////////
+		// GRID FUNCTIONS
+		/////////////////////
+
+		//DRAW THE GRID LINES AND SIZE THE FORM TO FIT
+		private void drawGrid(PaintEventArgs e)
+		{
+			short line;
+			Graphics g = e.Graphics;
+			Pen gridPen = new Pen(Color.LightGray);
+			short lineY = deltaOfcell;
+			short lineX;
+
+			//RESIZE THE FORM TO THE GRID
+			this.ClientSize = new Size(colInput * sizeOfcell + 120, sizeOfcell * rowInput + lineY);
+
+			//HORIZONTAL LINES
+			for (line = 1; line <= colInput; line++)
+			{
+				g.DrawLine(gridPen, sizeOfcell, sizeOfcell * line, colInput * sizeOfcell, lineY);
+				lineY += sizeOfcell;
+			}
+
+			//VERTICAL LINES
+			lineX = sizeOfcell;
+			for (line = 1; line <= rowInput; line++)
+			{
+				g.DrawLine(gridPen, sizeOfcell * line, sizeOfcell, lineX, sizeOfcell * rowInput);
+				lineX += sizeOfcell;
+			}
+
+			gridPen.Dispose();
+		}
+
+		//INCREASE THE GRID SIZE BY ONE
+		private void upSizeGrid()
+		{
+			bool isTimedMazeChecked = true;
+
+			if (Convert.ToInt16(lblrowInput.Text) < MAX)
+			{
+				btnDecreaseRow.Enabled = true;
+				btnIncreaseRow.Enabled = true;
+				rowInput++;
+				colInput++;
+				lblrowInput.Text = Convert.ToString(Convert.ToInt16(lblrowInput.Text) + 1);
+				initMazeInfo();
+
+				if (checkBoxTimed.Checked == isTimedMazeChecked)
+				{
+					progressBar1.Enabled = true;
+					progressBar1.Value = progressBar1.Minimum;
+					progressBar1.Visible = true;
+					Invalidate();
+				}
+				else
+				{
+					progressBar1.Enabled = false;
+					progressBar1.Value = progressBar1.Minimum;
+					progressBar1.Visible = false;
+					timer1.Enabled = false;
+					Invalidate();
+				}
+			}
+			else
+			{
+				btnIncreaseRow.Enabled = false;
+			}
+		}
+
+		//DECREASE THE GRID SIZE BY ONE
+		private void downSizeGrid()
+		{
+			bool isTimedMazeChecked = true;
+
+			if (Convert.ToInt16(lblrowInput.Text) > 10)
+			{
+				btnDecreaseRow.Enabled = true;
+				btnIncreaseRow.Enabled = true;
+				rowInput--;
+				colInput--;
+				lblrowInput.Text = Convert.ToString(Convert.ToInt16(lblrowInput.Text) - 1);
+				initMazeInfo();
+
+				if (checkBoxTimed.Checked == isTimedMazeChecked)
+				{
+					progressBar1.Enabled = true;
+					progressBar1.Value = progressBar1.Minimum;
+					progressBar1.Visible = true;
+					Invalidate();
+				}
+				else
+				{
+					progressBar1.Enabled = false;
+					progressBar1.Value = progressBar1.Minimum;
+					progressBar1.Visible = false;
+					timer1.Enabled = false;
+					Invalidate();
+				}
+			}
+			else
+			{
+				btnDecreaseRow.Enabled = false;
+			}
+		}
+
+		//SHOW THE CURRENT GRID SIZE
+		private void displayGridSize()
+		{
+			lblrowInput.Text = Convert.ToString(rowInput - 1);
+			if (Convert.ToInt16(lblrowInput.Text) <= 10)
+			{
+				btnDecreaseRow.Enabled = false;
+			}
+		}
+
+	}
+}
