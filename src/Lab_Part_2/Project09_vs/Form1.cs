@@ -63,6 +63,7 @@ namespace Project09
 			this.SetStyle(ControlStyles.DoubleBuffer, true);
 			this.SetStyle(ControlStyles.UserPaint, true);
 			this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+			this.SetStyle(ControlStyles.ResizeRedraw, true);
 		}
 
 		/// <summary>
@@ -296,5 +297,203 @@ namespace Project09
 			}
 		}
 
+		/////////////////////
+		// MAZE FUNCTIONS
+		/////////////////////
+
+		//ALL FOUR WALLS (NORTH, EAST, SOUTH, WEST) ON EVERY CELL, A RANDOM START CELL
+		private void initMazeInfo()
+		{
+			for (short row = 0; row < MAX; row++)
+			{
+				for (short col = 0; col < MAX; col++)
+				{
+					mazeArrayInfo[row, col] = "1111";
+				}
+			}
+			totalCells = (short)((rowInput - 1) * (colInput - 1));
+			visistedCells = 1;
+			rowStack.Clear();
+			colStack.Clear();
+			rnd = new Random();
+			currentRow = (short)rnd.Next(rowInput - 1);
+			currentCol = (short)rnd.Next(colInput - 1);
+		}
+
+		//BUILD THE WHOLE MAZE AT ONCE
+		private void buildMaze()
+		{
+			while (visistedCells < totalCells)
+			{
+				buildMazeTimed();
+			}
+		}
+
+		//ONE STEP OF THE MAZE BUILD
+		private void buildMazeTimed()
+		{
+			short[] rowStep = { -1, 0, 1, 0 }, colStep = { 0, 1, 0, -1 };
+
+			if (visistedCells >= totalCells)
+			{
+				return;
+			}
+
+			//NEIGHBORS INSIDE THE GRID WITH ALL FOUR WALLS INTACT
+			tempStr = "";
+			for (index = 0; index < 4; index++)
+			{
+				int row = currentRow + rowStep[index], col = currentCol + colStep[index];
+				if (row >= 0 && row < rowInput - 1 && col >= 0 && col < colInput - 1 && mazeArrayInfo[row, col] == "1111")
+				{
+					tempStr += index;
+				}
+			}
+			neighboringCellsIntact = (short)tempStr.Length;
+			if (neighboringCellsIntact > 0)
+			{
+				//KNOCK DOWN THE WALL TO A RANDOM ONE ON BOTH SIDES, MOVE THERE
+				index = (short)(tempStr[rnd.Next(neighboringCellsIntact)] - '0');
+				mazeArrayInfo[currentRow, currentCol] = mazeArrayInfo[currentRow, currentCol].Remove(index, 1).Insert(index, "0");
+				rowStack.Push(currentRow);
+				colStack.Push(currentCol);
+				currentRow += rowStep[index];
+				currentCol += colStep[index];
+				neighborCellState = mazeArrayInfo[currentRow, currentCol];
+				mazeArrayInfo[currentRow, currentCol] = neighborCellState.Remove((index + 2) % 4, 1).Insert((index + 2) % 4, "0");
+				visistedCells++;
+			}
+			else
+			{
+				//DEAD END: GO BACK TO THE LAST CELL
+				currentRow = (short)rowStack.Pop();
+				currentCol = (short)colStack.Pop();
+			}
+			Invalidate();
+		}
+
+		//DRAW THE MAZE WALLS ON THE FORM
+		private void drawMaze(short size, PaintEventArgs e)
+		{
+			drawWalls(size, e.Graphics);
+		}
+
+		//DRAW THE MAZE WALLS ON THE PRINTED PAGE
+		private void printResult(short size, PrintPageEventArgs e)
+		{
+			drawWalls(size, e.Graphics);
+		}
+
+		//DRAW EVERY WALL THAT STILL STANDS
+		private void drawWalls(short size, Graphics g)
+		{
+			Pen wallPen = new Pen(Color.Black, 2);
+
+			for (short row = 0; row < rowInput - 1; row++)
+			{
+				for (short col = 0; col < colInput - 1; col++)
+				{
+					string walls = mazeArrayInfo[row, col];
+					int x = size * (col + 1), y = size * (row + 1);
+					if (walls[0] == '1') g.DrawLine(wallPen, x, y, x + size, y);
+					if (walls[1] == '1') g.DrawLine(wallPen, x + size, y, x + size, y + size);
+					if (walls[2] == '1') g.DrawLine(wallPen, x, y + size, x + size, y + size);
+					if (walls[3] == '1') g.DrawLine(wallPen, x, y, x, y + size);
+				}
+			}
+
+			wallPen.Dispose();
+		}
+
+		/////////////////////
+		// MENU FUNCTIONS
+		/////////////////////
+
+		//BUILD THE MENU BAR
+		private void Setup_Menu()
+		{
+			printItem = new MenuItem("&Print", printItem_Click);
+			cellSizeItem = new MenuItem("&Cell Size", cellSizeItem_Click);
+			exitItem = new MenuItem("E&xit", exitItem_Click);
+			aboutItem = new MenuItem("&About", aboutItem_Click);
+			fileMenu = new MenuItem("&File", new MenuItem[] { printItem, cellSizeItem, exitItem });
+			helpMenu = new MenuItem("&Help", new MenuItem[] { aboutItem });
+			menuBar = new MainMenu(new MenuItem[] { fileMenu, helpMenu });
+			this.Menu = menuBar;
+		}
+
+		//PRINT PREVIEW OF THE MAZE
+		private void printItem_Click(object sender, System.EventArgs e)
+		{
+			PrintDocument pdoc = new PrintDocument();
+			PrintPreviewDialog preview = new PrintPreviewDialog();
+
+			pdoc.PrintPage += pdoc_PrintPage;
+			preview.Document = pdoc;
+			preview.ShowDialog(this);
+		}
+
+		//ASK FOR A NEW CELL SIZE
+		private void cellSizeItem_Click(object sender, System.EventArgs e)
+		{
+			txtcellSizeInput = new TextBox();
+			txtcellSizeInput.Text = Convert.ToString(sizeOfcell);
+			cellSize = newDialog("Cell Size", txtcellSizeInput);
+			cellSize.CancelButton = newDialogButton(cellSize, "Cancel", DialogResult.Cancel, 115);
+
+			if (cellSize.ShowDialog(this) == DialogResult.OK)
+			{
+				if (Int16.TryParse(txtcellSizeInput.Text, out short newSize) && newSize > 0)
+				{
+					sizeOfcell = newSize;
+					deltaOfcell = newSize;
+					Invalidate();
+				}
+				else
+				{
+					MessageBox.Show("Enter a whole number above zero.", "Cell Size");
+				}
+			}
+		}
+
+		//SHOW THE ABOUT BOX
+		private void aboutItem_Click(object sender, System.EventArgs e)
+		{
+			Label lblAbout = new Label();
+
+			lblAbout.Text = "Maze Builder\nBuilds a random maze on a grid.";
+			aboutBox = newDialog("About", lblAbout);
+			aboutBox.ShowDialog(this);
+		}
+
+		//END THE PROGRAM
+		private void exitItem_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
+		//A SMALL FIXED DIALOG WITH ITS CONTENT AND AN OK BUTTON
+		private Form newDialog(string title, Control content)
+		{
+			Form dialog = new Form();
+			dialog.Text = title;
+			dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+			dialog.ClientSize = new Size(220, 90);
+			content.SetBounds(10, 12, 200, 40);
+			dialog.Controls.Add(content);
+			dialog.AcceptButton = newDialogButton(dialog, "OK", DialogResult.OK, 10);
+			return dialog;
+		}
+
+		//ADD A BUTTON THAT CLOSES THE DIALOG WITH ITS RESULT
+		private Button newDialogButton(Form dialog, string text, DialogResult result, int left)
+		{
+			Button button = new Button();
+			button.SetBounds(left, 55, 95, 23);
+			button.Text = text;
+			button.DialogResult = result;
+			dialog.Controls.Add(button);
+			return button;
+		}
 	}
 }
