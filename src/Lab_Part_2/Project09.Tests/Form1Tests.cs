@@ -112,7 +112,7 @@ namespace Project09.Tests
 			Assert.True(bar.Visible);
 			while (bar.Visible)
 			{
-				Assert.True(Get<short>("visistedCells") <= bar.Value + 1);
+				Assert.True(Get<short>("visitedCells") <= bar.Value + 1);
 				Application.DoEvents();
 			}
 			AssertPerfectMaze();

@@ -39,7 +39,7 @@ namespace Project09
 		//MAZE PROPERTIES
 		const short MAX = 45;
 		static short sizeOfcell = 20, deltaOfcell = 20, rowInput = 21, colInput = 21, totalCells;
-		static short currentRow = 0, currentCol = 0, visistedCells = 1, neighboringCellsIntact = 0;
+		static short currentRow = 0, currentCol = 0, visitedCells = 1, neighboringCellsIntact = 0;
 		static string[,] mazeArrayInfo = new string[MAX, MAX];
 		static string neighborCellState;
 		//VARIABLES
@@ -312,7 +312,7 @@ namespace Project09
 				}
 			}
 			totalCells = (short)((rowInput - 1) * (colInput - 1));
-			visistedCells = 1;
+			visitedCells = 1;
 			rowStack.Clear();
 			colStack.Clear();
 			rnd = new Random();
@@ -323,7 +323,7 @@ namespace Project09
 		//BUILD THE WHOLE MAZE AT ONCE
 		private void buildMaze()
 		{
-			while (visistedCells < totalCells)
+			while (visitedCells < totalCells)
 			{
 				buildMazeTimed();
 			}
@@ -334,7 +334,7 @@ namespace Project09
 		{
 			short[] rowStep = { -1, 0, 1, 0 }, colStep = { 0, 1, 0, -1 };
 
-			if (visistedCells >= totalCells)
+			if (visitedCells >= totalCells)
 			{
 				return;
 			}
@@ -361,7 +361,7 @@ namespace Project09
 				currentCol += colStep[index];
 				neighborCellState = mazeArrayInfo[currentRow, currentCol];
 				mazeArrayInfo[currentRow, currentCol] = neighborCellState.Remove((index + 2) % 4, 1).Insert((index + 2) % 4, "0");
-				visistedCells++;
+				visitedCells++;
 			}
 			else
 			{
