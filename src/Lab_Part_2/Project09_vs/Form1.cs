@@ -120,9 +120,7 @@ namespace Project09
 		private void btnBuild_Click(object sender, System.EventArgs e)
 		{	
 			//CHECK TO SEE IF THE TIMED MAZE BUILDER IS BEING USED.
-			bool isTimedMazeChecked = true;
-
-			if(checkBoxTimed.Checked == isTimedMazeChecked && btnBuild.Enabled == isTimedMazeChecked) //IS TIMED MAZE IS CHECKED DO THIS...
+			if(checkBoxTimed.Checked && btnBuild.Enabled) //IS TIMED MAZE IS CHECKED DO THIS...
             {
 				//RESET PENDING VARIABLES AND VALUES
 				initMazeInfo();
@@ -218,8 +216,6 @@ namespace Project09
 		//INCREASE THE GRID SIZE BY ONE
 		private void upSizeGrid()
 		{
-			bool isTimedMazeChecked = true;
-
 			if (Convert.ToInt16(lblrowInput.Text) < MAX)
 			{
 				btnDecreaseRow.Enabled = true;
@@ -229,7 +225,7 @@ namespace Project09
 				lblrowInput.Text = Convert.ToString(Convert.ToInt16(lblrowInput.Text) + 1);
 				initMazeInfo();
 
-				if (checkBoxTimed.Checked == isTimedMazeChecked)
+				if (checkBoxTimed.Checked)
 				{
 					progressBar1.Enabled = true;
 					progressBar1.Value = progressBar1.Minimum;
@@ -254,8 +250,6 @@ namespace Project09
 		//DECREASE THE GRID SIZE BY ONE
 		private void downSizeGrid()
 		{
-			bool isTimedMazeChecked = true;
-
 			if (Convert.ToInt16(lblrowInput.Text) > 10)
 			{
 				btnDecreaseRow.Enabled = true;
@@ -265,7 +259,7 @@ namespace Project09
 				lblrowInput.Text = Convert.ToString(Convert.ToInt16(lblrowInput.Text) - 1);
 				initMazeInfo();
 
-				if (checkBoxTimed.Checked == isTimedMazeChecked)
+				if (checkBoxTimed.Checked)
 				{
 					progressBar1.Enabled = true;
 					progressBar1.Value = progressBar1.Minimum;
